@@ -71,7 +71,7 @@ public static class PurchaseInfo
 		string title = itemInfoArray[2];
 		string description = itemInfoArray[3];
 		PurchaseItem purchaseItem = TypeData.KeyToType<PurchaseItem>(key);
-		ItemInfo value = new ItemInfo(purchaseItem, description, priceText, title);
+		ItemInfo value = new ItemInfo(purchaseItem, priceText, title, description);
 		// Assigning by key lets a repeated item replace its earlier entry.
 		_itemInfoDict[purchaseItem] = value;
 	}

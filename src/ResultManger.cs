@@ -28,6 +28,9 @@ public class ResultManger : SingletonMonoBehaviour<ResultManger> {
 		var newRecord = SingletonMonoBehaviour<GameDataManager>.Instance.UpdateHighScore (score);
 
 		_bestScoreEffect.SetActive(isClear);
+		_resultLabel.text = score + NameData.SCORE_UNIT;
+		_bestLabel.text = SingletonMonoBehaviour<GameDataManager>.Instance.LoadHighScore () + NameData.SCORE_UNIT;
+		_newRecordBatch.SetActive(newRecord);
 
 		// レビュー表示
 		if(newRecord){

@@ -1,0 +1,119 @@
+// Helpers that start the example's scenes and act as a player does.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	/// <summary>
+	/// A fresh engine with the example's scenes, the given scene loaded and half a second run.
+	/// </summary>
+	public static void Start(string scene = "Title")
+	{
+		Host.Reset();
+		Scenes.Register();
+		Application.LoadLevel(scene);
+		Host.Run(0.5f);
+	}
+
+	/// <summary>
+	/// A scene of its own holding a playing GameManager and what the builder adds.
+	/// </summary>
+	public static void StartPart(Action build)
+	{
+		Host.Reset();
+		Scenes.Register();
+		Host.RegisterScene("Part", 100, () =>
+		{
+			GameObject line = Scenes.Make("GameOverLine", null, 0f, -50f);
+			Scenes.Add<GameManager>(Scenes.Make("GameManager"), "_gameOverLine", line, "_confettiEffect", Scenes.Make("Confetti"));
+			Scenes.Add<GameUIManager>(Scenes.Make("GameUIManager"), "_pausePanel", Scenes.Make("PausePanel"), "_stageNoLabel", Scenes.Add<UILabel>(Scenes.Make("LevelLabel")));
+			build();
+		});
+		Application.LoadLevel("Part");
+		Host.RunFrame();
+		SingletonMonoBehaviour<GameManager>.Instance.GameStart();
+	}
+
+	public static void Click(string name)
+	{
+		Assert.True(Player.Tap(name), "no " + name + " on the screen");
+		Host.Run(0.5f);
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Player.Find(name);
+	}
+
+	public static T Get<T>(string name)
+	{
+		return Player.Find(name).GetComponent<T>();
+	}
+
+	public static string Text(string name)
+	{
+		return Get<UILabel>(name).text;
+	}
+
+	public static List<string> Calls
+	{
+		get { return Host.AndroidCalls.Select(call => call.Substring(call.IndexOf('.') + 1)).ToList(); }
+	}
+
+	public static string Music
+	{
+		get
+		{
+			AudioSource source = SingletonMonoBehaviour<BGMManager>.Instance.GetComponent<AudioSource>();
+			return source.isPlaying ? source.clip.name : null;
+		}
+	}
+
+	/// <summary>
+	/// The names of the effects playing now.
+	/// </summary>
+	public static List<string> Effects
+	{
+		get
+		{
+			return SingletonMonoBehaviour<SEManager>.Instance.GetComponents().Where(s => s.isPlaying && s.clip.name.StartsWith("SE_")).Select(s => s.clip.name).ToList();
+		}
+	}
+
+	static AudioSource[] GetComponents(this SEManager manager)
+	{
+		return manager.GetComponentsInChildren<AudioSource>();
+	}
+
+	/// <summary>
+	/// The strand of the stage's spawner, once it is there.
+	/// </summary>
+	public static Udon Strand
+	{
+		get { return Find("UdonSpawn").GetComponentInChildren<Udon>(); }
+	}
+
+	/// <summary>
+	/// From the game's help screen to the end of the stage: the strand falls at x = 1, and the player
+	/// drags the cylinder under it or leaves it where it is.
+	/// </summary>
+	public static void PlayStage(bool catches)
+	{
+		Player.Tap("Help");
+		Host.RunFrame();
+		UdonSpawn spawn = Get<UdonSpawn>("UdonSpawn");
+		Scenes.Set(spawn, "_toleranceMin", new Vector2(1f, 0f));
+		Scenes.Set(spawn, "_toleranceMax", new Vector2(1f, 0f));
+		if (catches)
+		{
+			Player.Drag(80f, 0f);
+		}
+		Host.Run(7f);
+	}
+}
