@@ -13,9 +13,11 @@ public static class Play
 	/// <summary>
 	/// A fresh engine with the example's scenes, the given scene loaded and half a second run.
 	/// </summary>
-	public static void Start(string scene = "Title")
+	public static void Start(string scene = "Title", int width = 640, int height = 1136, string deviceModel = "Android Phone")
 	{
 		Host.Reset();
+		Screen.SetResolution(width, height, true);
+		Host.SetDeviceModel(deviceModel);
 		Scenes.Register();
 		Application.LoadLevel(scene);
 		Host.Run(0.5f);
