@@ -24,22 +24,39 @@ public static class Play
 	}
 
 	/// <summary>
-	/// A scene of its own holding a playing GameManager and what the builder adds.
+	/// A stage of its own: the common object, a playing GameManager and what the builder adds.
+	/// Every strand and balloon made from the prefabs is tracked.
 	/// </summary>
 	public static void StartPart(Action build)
 	{
 		Host.Reset();
 		Scenes.Register();
-		Host.RegisterScene("Part", 100, () =>
+		Tracked.All.Clear();
+		((GameObject)Resources.Load("Prefab/Udon")).AddComponent<Tracked>();
+		((GameObject)Resources.Load("Prefab/Ballon")).AddComponent<Tracked>();
+		Host.RegisterScene("Stage1", SceneNo.STAGE1, () =>
 		{
-			GameObject line = Scenes.Make("GameOverLine", null, 0f, -50f);
-			Scenes.Add<GameManager>(Scenes.Make("GameManager"), "_gameOverLine", line, "_confettiEffect", Scenes.Make("Confetti"));
+			Scenes.Common();
+			Scenes.Add<GameManager>(Scenes.Make("GameManager"), "_gameOverLine", Scenes.Make("GameOverLine", null, 0f, -50f), "_confettiEffect", Scenes.Make("Confetti"));
 			Scenes.Add<GameUIManager>(Scenes.Make("GameUIManager"), "_pausePanel", Scenes.Make("PausePanel"), "_stageNoLabel", Scenes.Add<UILabel>(Scenes.Make("LevelLabel")));
 			build();
 		});
-		Application.LoadLevel("Part");
+		Application.LoadLevel("Stage1");
 		Host.RunFrame();
 		SingletonMonoBehaviour<GameManager>.Instance.GameStart();
+	}
+
+	/// <summary>
+	/// The live objects made from a tracked prefab that hold the component.
+	/// </summary>
+	public static List<T> Made<T>()
+	{
+		return Tracked.All.Where(go => go && go.GetComponent<T>() != null).Select(go => go.GetComponent<T>()).ToList();
+	}
+
+	public static GameManager Game
+	{
+		get { return SingletonMonoBehaviour<GameManager>.Instance; }
 	}
 
 	public static void Click(string name)
@@ -117,5 +134,18 @@ public static class Play
 			Player.Drag(80f, 0f);
 		}
 		Host.Run(7f);
+	}
+}
+
+/// <summary>
+/// Put on a prefab, so that every copy of it can be found.
+/// </summary>
+public class Tracked : MonoBehaviour
+{
+	public static readonly List<GameObject> All = new List<GameObject>();
+
+	void Awake()
+	{
+		All.Add(gameObject);
 	}
 }

@@ -98,10 +98,5 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
 	}
 }
