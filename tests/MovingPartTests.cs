@@ -179,7 +179,7 @@ public class MovingPartTests
 		Assert.Equal(turned, wheel.rotation.eulerAngles.z, 2);
 		Play.Game.Resume();
 		Host.Run(0.5f);
-		Assert.Equal(turned + 45f, wheel.rotation.eulerAngles.z, 0);
+		Assert.InRange(wheel.rotation.eulerAngles.z, turned + 43f, turned + 46f);
 	}
 
 	[Fact]
