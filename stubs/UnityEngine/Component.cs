@@ -151,11 +151,6 @@ namespace UnityEngine
 
 		static float Divide(float value, float by) { return by == 0f ? 0f : value / by; }
 
-		public void SetParent(Transform newParent)
-		{
-			SetParent(newParent, true);
-		}
-
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			Vector3 worldPosition = position;

@@ -10,12 +10,10 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints2D
 	{
-		None = 0,
 		FreezePositionX = 1,
 		FreezePositionY = 2,
 		FreezePosition = 3,
 		FreezeRotation = 4,
-		FreezeAll = 7,
 	}
 
 	public class Rigidbody2D : Component
@@ -27,7 +25,6 @@ namespace UnityEngine
 		public float mass = 1f;
 		public float gravityScale = 1f;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public bool isKinematic;
 		public RigidbodyConstraints2D constraints;
 		Vector2 _force;
@@ -55,7 +52,6 @@ namespace UnityEngine
 			{
 				velocity += (new Vector2(0f, -GRAVITY * gravityScale) + _force / mass) * deltaTime;
 				velocity *= Mathf.Clamp01(1f - drag * deltaTime);
-				angularVelocity *= Mathf.Clamp01(1f - angularDrag * deltaTime);
 			}
 			_force = Vector2.zero;
 			if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0)
@@ -168,7 +164,6 @@ namespace UnityEngine
 		}
 
 		public bool isTrigger;
-		public Vector2 offset;
 
 		public Rigidbody2D attachedRigidbody
 		{
@@ -192,7 +187,7 @@ namespace UnityEngine
 		{
 			Vector3 scale = transform.lossyScale;
 			Shape shape = new Shape();
-			shape.Center = (Vector2)transform.position + new Vector2((offset.x + center.x) * scale.x, (offset.y + center.y) * scale.y);
+			shape.Center = (Vector2)transform.position + new Vector2(center.x * scale.x, center.y * scale.y);
 			shape.Half = new Vector2(Mathf.Abs(size.x * scale.x), Mathf.Abs(size.y * scale.y)) * 0.5f;
 			return shape;
 		}

@@ -20,7 +20,6 @@ namespace UnityEngine
 	{
 		English,
 		Japanese,
-		Unknown,
 	}
 
 	public static class Application
@@ -138,9 +137,6 @@ namespace UnityEngine
 	{
 		DontShow = -1,
 		Large = 0,
-		InversedLarge = 1,
-		Small = 2,
-		InversedSmall = 3,
 	}
 
 	public static class Handheld

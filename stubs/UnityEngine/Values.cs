@@ -197,7 +197,7 @@ namespace UnityEngine
 		/// </summary>
 		public static float Range(float min, float max)
 		{
-			return min + (float)Generator.NextDouble() * (max - min);
+			return min + (float)(Generator.Next() / (double)(int.MaxValue - 1)) * (max - min);
 		}
 	}
 
