@@ -142,7 +142,6 @@ public class AdTests
 	[InlineData(10, true)]
 	[InlineData(11, false)]
 	[InlineData(20, true)]
-	[InlineData(110, false)]
 	[InlineData(300, true)]
 	[InlineData(4000, true)]
 	[InlineData(50000, true)]

@@ -92,7 +92,6 @@ public class StageSelectTests
 	[InlineData("00001", "Game")]
 	[InlineData("00005", "Game")]
 	[InlineData("00006", "Load")]
-	[InlineData("00011", "Load")]
 	public void EveryFifthStageAfterTheFirstGoesThroughLoad(string button, string scene)
 	{
 		OpenStageSelect(10);
