@@ -101,13 +101,9 @@ public static class Play
 	{
 		get
 		{
-			return SingletonMonoBehaviour<SEManager>.Instance.GetComponents().Where(s => s.isPlaying && s.clip.name.StartsWith("SE_")).Select(s => s.clip.name).ToList();
+			AudioSource[] sources = SingletonMonoBehaviour<SEManager>.Instance.GetComponentsInChildren<AudioSource>();
+			return sources.Where(s => s.isPlaying && s.clip.name.StartsWith("SE_")).Select(s => s.clip.name).ToList();
 		}
-	}
-
-	static AudioSource[] GetComponents(this SEManager manager)
-	{
-		return manager.GetComponentsInChildren<AudioSource>();
 	}
 
 	/// <summary>
