@@ -374,17 +374,7 @@ namespace UnityEngine
 				Load(load.Key, load.Value);
 			}
 			Input.BeginFrame();
-			foreach (GameObject go in SceneObjects.ToList())
-			{
-				foreach (MonoBehaviour behaviour in go._components.OfType<MonoBehaviour>().ToList())
-				{
-					if (IsLive(behaviour) && behaviour._awoken && !behaviour._started && behaviour.enabled && go.activeInHierarchy)
-					{
-						behaviour._started = true;
-						Invoke(behaviour, "Start", null, false);
-					}
-				}
-			}
+			SendToBehaviours("Start", b => b._awoken && !b._started && (b._started = true));
 			SendToBehaviours("FixedUpdate", b => b._started);
 			Rigidbody2D.Step();
 			SendToBehaviours("Update", b => b._started);
