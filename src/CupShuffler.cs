@@ -171,9 +171,10 @@ public class CupShuffler : PausingObject
 
         for (int i = 0; i < _goalPointList.Count; i++)
         {
-            // Each cup ends _downHeight below where it stood when the last shuffle began.
-            Vector3 pos = _startPointList[i];
-            pos.y -= _downHeight;
+            // Each cup stays where the last shuffle left it and ends _downHeight below its height
+            // when that shuffle began.
+            Vector3 pos = _cupList[i].transform.position;
+            pos.y = _startPointList[i].y - _downHeight;
             _cupList[i].transform.position = pos;
         }
 

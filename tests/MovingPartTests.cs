@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -45,11 +46,22 @@ public class MovingPartTests
 			}
 			Scenes.Add<CupShuffler>(shuffler, "_shuffleTime", 0.5f, "_shuffleSpan", 0.2f, "_shuffleCount", 2, "_angularVelocity", 300f, "_downHeight", 1f);
 		});
+		// A fixed seed whose last shuffle moves the cups.
+		typeof(Random).GetField("Generator", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(1));
+		Transform[] cups = shuffler.transform.Cast<Transform>().ToArray();
 		Host.Run(2.1f);
 		Assert.Null(Play.Find("Noodle"));
+		Host.Run(0.5f);
+		float[] beforeLast = cups.Select(cup => cup.position.x).ToArray();
+		while (cups[0].position.y >= 0f)
+		{
+			Host.RunFrame();
+		}
+		float[] shuffled = cups.Select(cup => cup.position.x).ToArray();
+		Assert.NotEqual(beforeLast, shuffled);
+		Assert.Equal(new[] { -2f, 0f, 2f }, shuffled.OrderBy(x => x));
 		Host.Run(3f);
-		Transform[] cups = shuffler.transform.Cast<Transform>().ToArray();
-		Assert.Equal(new[] { -2f, 0f, 2f }, cups.Select(cup => (float)System.Math.Round(cup.position.x)).OrderBy(x => x));
+		Assert.Equal(shuffled, cups.Select(cup => cup.position.x));
 		Assert.All(cups, cup => Assert.Equal(-1f, cup.position.y, 3));
 		Assert.All(cups, cup => Assert.Equal(180f, cup.rotation.eulerAngles.z, 2));
 		Assert.Equal(3, shuffler.GetComponentsInChildren<UdonSpawn>().Count(spawn => spawn.transform.GetChild(0).gameObject.activeSelf));
