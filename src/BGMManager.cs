@@ -50,8 +50,8 @@ public class BGMManager : AudioManager<BGMManager> {
 		if (_isMute) {
 			return;
 		}
-		// Asking for the track that is already playing does nothing.
-		if(_audioSourceList [0].isPlaying && _audioSourceList[0].clip.name == bgmName){
+		// Asking for the track that is already playing does nothing, unless it is fading out.
+		if(_audioSourceList [0].isPlaying && _audioSourceList[0].clip.name == bgmName && !_isFadeOut){
 			return;
 		}
 

@@ -8,10 +8,10 @@ public class BallonUdonSpawnSettter : UdonSpawnSettter {
   public bool IsSettingBurst { set { _isSettingBurst = value; } }
 
   // Use this for initialization
-  protected override void Awake() {
-    base.Awake();
+  protected override void Start() {
+    base.Start();
 
-    // Runs after base.Awake, which fills _udonSpwanList. Every spawner must be a BallonUdonSpawn
+    // Runs after base.Start, which fills _udonSpwanList. Every spawner must be a BallonUdonSpawn
     // or the cast throws.
     if(_isSettingBurst) SetBurst();
   }

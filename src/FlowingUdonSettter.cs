@@ -59,8 +59,8 @@ public class FlowingUdonSettter : MonoBehaviour {
       Vector3 center = catcher.transform.position;
       // The gizmo box is drawn around the catcher to show the random offset range, with a minimum
       // size of 0.1.
-      center.x += (_catcherPostionToleranceMax.x - Mathf.Abs(_catcherPostionToleranceMin.x)) * 0.5f;
-      center.y += (_catcherPostionToleranceMax.y - Mathf.Abs(_catcherPostionToleranceMin.y)) * 0.5f;
+      center.x += (_catcherPostionToleranceMax.x + _catcherPostionToleranceMin.x) * 0.5f;
+      center.y += (_catcherPostionToleranceMax.y + _catcherPostionToleranceMin.y) * 0.5f;
 
       Vector3 size = _catcherPostionToleranceMax - _catcherPostionToleranceMin;
       size.x       = Mathf.Max(0.1f, size.x);

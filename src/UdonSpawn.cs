@@ -95,8 +95,8 @@ public class UdonSpawn : MonoBehaviour {
       Vector3 center = transform.position;
       // The gizmo box is drawn around the spawner to show the random spawn range, with a minimum
       // size of 0.1.
-      center.x += (_toleranceMax.x - Mathf.Abs(_toleranceMin.x)) * 0.5f;
-      center.y += (_toleranceMax.y - Mathf.Abs(_toleranceMin.y)) * 0.5f;
+      center.x += (_toleranceMax.x + _toleranceMin.x) * 0.5f;
+      center.y += (_toleranceMax.y + _toleranceMin.y) * 0.5f;
 
       Vector3 size = _toleranceMax - _toleranceMin;
       size.x       = Mathf.Max(0.1f, size.x);

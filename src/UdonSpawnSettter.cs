@@ -11,7 +11,8 @@ public class UdonSpawnSettter : MonoBehaviour {
   [SerializeField]
   protected float _spawnSpan;
 
-  protected virtual void Awake() {
+  // Start, so that every spawner has drawn its own delay in Awake before it is set here.
+  protected virtual void Start() {
     _udonSpwanList = new List<UdonSpawn>(this.transform.GetComponentsInChildren<UdonSpawn>());
 
     if(_isSettingFake) SetFake();

@@ -77,7 +77,7 @@ public class Window : MonoBehaviour
         else if (this.AnimationType == WindowAnimationType.Scale)
         {
             TweenScale.Begin(gameObject, _windowAnimationTime, Vector3.zero);
-            GetComponent<TweenScale>().delay = _windowOpenDelayTime;
+            GetComponent<TweenScale>().delay = _windowCloseDelayTime;
         }
 
         _isOpen = false;

@@ -135,11 +135,11 @@ public class SpawnPartTests
 		GameObject setter = null;
 		Play.StartPart(() =>
 		{
-			UdonSpawn[] spawns = Enumerable.Range(0, 3).Select(i => Spawner<UdonSpawn>("Spawn" + i, null, i * 2f, 0f, 9f)).ToArray();
+			// The setter wakes before its spawners, which draw their own delays in Awake.
 			setter = Scenes.Make("Setter");
-			foreach (UdonSpawn spawn in spawns)
+			for (int i = 0; i < 3; i++)
 			{
-				spawn.transform.SetParent(setter.transform, true);
+				Spawner<UdonSpawn>("Spawn" + i, setter, i * 2f, 0f, 9f);
 			}
 			Scenes.Add<UdonSpawnSettter>(setter, "_isSettingFake", true, "_isSettingSpawnDelay", true, "_spawnSpan", 0.5f);
 		});
