@@ -146,7 +146,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 	{
 		if ((bool)_adPlugin)
 		{
-			UpdateAdWithScene(1000);
+			UpdateAdWithScene(HIDE_AD_NO);
 		}
 	}
 

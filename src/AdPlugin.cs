@@ -17,7 +17,7 @@ public class AdPlugin : NativePlugin
 		// Scene 0 uses the ranking variant and does not send the play count.
 		switch (scene)
 		{
-		case 0:
+		case SceneNo.TITLE:
 			SingletonMonoBehaviour<CommonNativeManager>.Instance.CommonAndroidPlugin.Call("showOptionalAdRank");
 			break;
 		default:
@@ -43,7 +43,7 @@ public class AdPlugin : NativePlugin
 		else
 		{
 			// Closing the pause ad restores scene 3's setting.
-			UpdateAdInAndroid(3);
+			UpdateAdInAndroid(SceneNo.GAME);
 		}
 	}
 

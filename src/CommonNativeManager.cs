@@ -36,10 +36,10 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 		{
 		// Scene 3 marks a game start. Scene 4 counts one play, and the count is saved before it is
 		// reported.
-		case 3:
+		case SceneNo.GAME:
 			_commonNativePlugin.ReportToFlurry("T_GAME_START");
 			break;
-		case 4:
+		case SceneNo.RESULT:
 			SingletonMonoBehaviour<GameDataManager>.Instance.IncreasePlayCount();
 			ReportPlayCountToFlurryIfneeded();
 			break;

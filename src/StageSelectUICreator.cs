@@ -28,16 +28,16 @@ public class StageSelectUICreator : SingletonMonoBehaviour<StageSelectUICreator>
 		// reference size.
 		float a = Mathf.Min(1f, ValueData.GetScreenSizeRate(ValueData.SCREEN_SIZE_640_960, false));
 		// Dividing by a rate under 1 lengthens the slide, e.g. a rate of 0.5 gives 1400.
-		SingletonMonoBehaviour<StageSelectManager>.Instance.UnionMoveDistance = 700f / a;
+		SingletonMonoBehaviour<StageSelectManager>.Instance.UnionMoveDistance = UNION_MOVE_DISTANCE / a;
 		int stageNo = SingletonMonoBehaviour<CacheManager>.Instance.StageNo;
 		// Union index from a 1-based stage number: stages 1 to 20 give 0, and 21 to 40 give 1.
-		SingletonMonoBehaviour<StageSelectManager>.Instance.UnionNo = (stageNo - 1) / 20;
+		SingletonMonoBehaviour<StageSelectManager>.Instance.UnionNo = (stageNo - 1) / BUTTON_NUM_FOR_UNION;
 		GameObject gameObject = null;
 		for (int i = 1; (float)i <= 40f; i++)
 		{
 			// A new union starts at stages 1 and 21, so every button after that joins the most
 			// recent one.
-			if ((i - 1) % 20 == 0)
+			if ((i - 1) % BUTTON_NUM_FOR_UNION == 0)
 			{
 				gameObject = CreateUnion();
 			}

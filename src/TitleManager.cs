@@ -16,6 +16,6 @@ public class TitleManager : SingletonMonoBehaviour<TitleManager>
 	/// </summary>
 	private void Start()
 	{
-		SingletonMonoBehaviour<BGMManager>.Instance.PlayBGM("BGM_Title", 10f);
+		SingletonMonoBehaviour<BGMManager>.Instance.PlayBGM("BGM_Title", BGMManager.BGM_FADE_SPEED_RATE_IMMEDIATELY);
 	}
 }

@@ -59,7 +59,7 @@ public class Udon : MonoBehaviour {
 				// spacing used for positions.
 				joint.connectedAnchor = new Vector2(currentWidth,0);
 				JointAngleLimits2D limits = joint.limits;
-				limits.min = -20;
+				limits.min = -ANGLE_LIMIT;
 				limits.max = ANGLE_LIMIT;
 				joint.limits = limits;
 				joint.useLimits = true;
@@ -77,7 +77,7 @@ public class Udon : MonoBehaviour {
 		}
 		
 		// Layer 14 is used for decoys and 12 for real strands, applied to every child.
-		gameObject.SetLayer (_isFake ? 14 : 12, true);
+		gameObject.SetLayer (_isFake ? LayerNo.SOBA : LayerNo.UDON, true);
 		// The template is destroyed only after all the copies exist, so none of them are lost.
 		Destroy (_tipOriginal);
 	}
