@@ -44,41 +44,37 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 	/// </summary>
 	static AdManager()
 	{
-		List<AdTypeWithScene> collection = new List<AdTypeWithScene>
+		ENABLE_AD_WITH_SCENE_DICT = new Dictionary<int, List<AdTypeWithScene>>
 		{
-			AdTypeWithScene.Banner,
-			AdTypeWithScene.NorvetroHeader,
-			AdTypeWithScene.Splash
+			{ SceneNo.TITLE, new List<AdTypeWithScene>
+			{
+				AdTypeWithScene.Banner,
+				AdTypeWithScene.NorvetroHeader,
+				AdTypeWithScene.Splash
+			} },
+			{ SceneNo.STAGE_SELECT, new List<AdTypeWithScene>
+			{
+				AdTypeWithScene.Banner,
+				AdTypeWithScene.NorvetroHeader
+			} },
+			{ SceneNo.LOAD, new List<AdTypeWithScene>
+			{
+				AdTypeWithScene.Banner,
+				AdTypeWithScene.Rectangle
+			} },
+			{ SceneNo.GAME, new List<AdTypeWithScene>
+			{
+				AdTypeWithScene.Banner
+			} },
+			{ SceneNo.RESULT, new List<AdTypeWithScene>
+			{
+				AdTypeWithScene.NorvetroHeader,
+				AdTypeWithScene.NorvetroBig,
+				AdTypeWithScene.Splash,
+				AdTypeWithScene.Rectangle
+			} },
+			{ HIDE_AD_NO, new List<AdTypeWithScene>() }
 		};
-		List<AdTypeWithScene> collection2 = new List<AdTypeWithScene>
-		{
-			AdTypeWithScene.Banner,
-			AdTypeWithScene.NorvetroHeader
-		};
-		List<AdTypeWithScene> collection3 = new List<AdTypeWithScene>
-		{
-			AdTypeWithScene.Banner,
-			AdTypeWithScene.Rectangle
-		};
-		List<AdTypeWithScene> collection4 = new List<AdTypeWithScene>
-		{
-			AdTypeWithScene.Banner
-		};
-		List<AdTypeWithScene> collection5 = new List<AdTypeWithScene>
-		{
-			AdTypeWithScene.NorvetroHeader,
-			AdTypeWithScene.NorvetroBig,
-			AdTypeWithScene.Splash,
-			AdTypeWithScene.Rectangle
-		};
-		Dictionary<int, List<AdTypeWithScene>> dictionary = new Dictionary<int, List<AdTypeWithScene>>();
-		dictionary.Add(0, collection);
-		dictionary.Add(1, collection2);
-		dictionary.Add(2, collection3);
-		dictionary.Add(3, collection4);
-		dictionary.Add(4, collection5);
-		dictionary.Add(1000, new List<AdTypeWithScene>());
-		ENABLE_AD_WITH_SCENE_DICT = dictionary;
 	}
 
 	private void Awake()
@@ -144,7 +140,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 
 	public void HideAd()
 	{
-		if ((bool)_adPlugin)
+		if (_adPlugin)
 		{
 			UpdateAdWithScene(HIDE_AD_NO);
 		}
@@ -152,7 +148,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 
 	public void UpdatePauseAd(bool enable)
 	{
-		if ((bool)_adPlugin)
+		if (_adPlugin)
 		{
 			_adPlugin.UpdatePauseAd(enable);
 		}
@@ -160,7 +156,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager>
 
 	public void ShowWallAd()
 	{
-		if ((bool)_adPlugin)
+		if (_adPlugin)
 		{
 			_adPlugin.ShowWallAd();
 		}

@@ -5,7 +5,6 @@ public class BackGroundScaling : MonoBehaviour
 	private void Awake()
 	{
 		// Grows by the distance from the 640x1136 rate, e.g. 0.1 gives 1.1 times the scale.
-		Vector3 vector = base.transform.localScale * (1f + ValueData.GetScreenSizeRateDistance(ValueData.SCREEN_SIZE_640_1136));
-		base.transform.localScale = vector;
+		base.transform.localScale *= 1f + ValueData.GetScreenSizeRateDistance(ValueData.SCREEN_SIZE_640_1136);
 	}
 }

@@ -21,19 +21,20 @@ public class CameraSizeAdjuster : UIAdjuster
 
 	static CameraSizeAdjuster()
 	{
-		Dictionary<AspectRateType, float> dictionary = new Dictionary<AspectRateType, float>();
 		// Width-to-height rates for the two basis screens.
-		dictionary.Add(AspectRateType.iPhone4, 0.6666667f);
-		dictionary.Add(AspectRateType.iPhone5, 0.5633803f);
-		ASPECT_RATE_DICT = dictionary;
+		ASPECT_RATE_DICT = new Dictionary<AspectRateType, float>
+		{
+			{ AspectRateType.iPhone4, 0.6666667f },
+			{ AspectRateType.iPhone5, 0.5633803f }
+		};
 	}
 
 	protected override void AdjustUI()
 	{
 		base.AdjustUI();
-		float num = ASPECT_RATE_DICT[_basisAspectRateType];
+		float basisAspectRate = ASPECT_RATE_DICT[_basisAspectRateType];
 		// Keeps the visible width constant: the size grows as the current aspect rate falls below
 		// the basis.
-		GetComponent<Camera>().orthographicSize = _basisCameraSize * num / base.CurrentAspectRate;
+		GetComponent<Camera>().orthographicSize = _basisCameraSize * basisAspectRate / base.CurrentAspectRate;
 	}
 }

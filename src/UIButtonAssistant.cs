@@ -54,22 +54,20 @@ public class UIButtonAssistant : MonoBehaviour
 		// Added in Awake, so it comes before any click handler a subclass adds after base.Awake.
 		EventDelegate.Add(GetComponent<UIButton>().onClick, PlaySE);
 		// Initial colours are captured once. Widgets added later are not tinted.
-		UILabel[] componentsInChildren = GetComponentsInChildren<UILabel>();
-		foreach (UILabel uILabel in componentsInChildren)
+		foreach (UILabel label in GetComponentsInChildren<UILabel>())
 		{
-			ChildLabel item = default(ChildLabel);
-			item.Label = uILabel;
-			item.InitialLabelColor = uILabel.color;
-			item.InitialLabelEffectColor = uILabel.effectColor;
-			_childLabelList.Add(item);
+			ChildLabel childLabel = default(ChildLabel);
+			childLabel.Label = label;
+			childLabel.InitialLabelColor = label.color;
+			childLabel.InitialLabelEffectColor = label.effectColor;
+			_childLabelList.Add(childLabel);
 		}
-		UISprite[] componentsInChildren2 = GetComponentsInChildren<UISprite>();
-		foreach (UISprite uISprite in componentsInChildren2)
+		foreach (UISprite sprite in GetComponentsInChildren<UISprite>())
 		{
-			ChildSprite item2 = default(ChildSprite);
-			item2.Sprete = uISprite;
-			item2.InitialSpriteColor = uISprite.color;
-			_childSpriteList.Add(item2);
+			ChildSprite childSprite = default(ChildSprite);
+			childSprite.Sprete = sprite;
+			childSprite.InitialSpriteColor = sprite.color;
+			_childSpriteList.Add(childSprite);
 		}
 	}
 
