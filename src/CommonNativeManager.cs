@@ -54,26 +54,26 @@ public class CommonNativeManager : SingletonMonoBehaviour<CommonNativeManager>
 	/// </summary>
 	private void ReportPlayCountToFlurryIfneeded()
 	{
-		int num = SingletonMonoBehaviour<GameDataManager>.Instance.LoadPlayCount();
-		if (num <= 10)
+		int playCount = SingletonMonoBehaviour<GameDataManager>.Instance.LoadPlayCount();
+		if (playCount <= 10)
 		{
-			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", num));
+			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", playCount));
 		}
-		else if (num <= 100 && num % 10 == 0)
+		else if (playCount <= 100 && playCount % 10 == 0)
 		{
-			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", num));
+			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", playCount));
 		}
-		else if (num <= 1000 && num % 100 == 0)
+		else if (playCount <= 1000 && playCount % 100 == 0)
 		{
-			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", num));
+			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", playCount));
 		}
-		else if (num <= 10000 && num % 1000 == 0)
+		else if (playCount <= 10000 && playCount % 1000 == 0)
 		{
-			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", num));
+			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", playCount));
 		}
-		else if (num <= 100000 && num % 10000 == 0)
+		else if (playCount <= 100000 && playCount % 10000 == 0)
 		{
-			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", num));
+			_commonNativePlugin.ReportToFlurry(string.Format("PLAY_COUNT:{0}", playCount));
 		}
 	}
 

@@ -11,9 +11,9 @@ public class NorvetroButtonAssistan : UIButtonAssistant
 	private void Start()
 	{
 		DateTime now = DateTime.Now;
-		DateTime dateTime = SingletonMonoBehaviour<SettingDataManager>.Instance.LoadLastViewDateMoreApps();
+		DateTime lastViewDate = SingletonMonoBehaviour<SettingDataManager>.Instance.LoadLastViewDateMoreApps();
 		// The new badge shows once ten or more whole days have passed since the last view.
-		_newBadge.SetActive(now.Subtract(dateTime).Days >= INTERVAL_MOREAPPS_LASTVIEW);
+		_newBadge.SetActive(now.Subtract(lastViewDate).Days >= INTERVAL_MOREAPPS_LASTVIEW);
 		EventDelegate.Add(GetComponent<UIButton>().onClick, delegate
 		{
 			// Hidden and saved before the web view opens.
